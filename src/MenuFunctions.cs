@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class MenuFunctions : MonoBehaviour {
+
+	public static int hiScore;
+}

@@ -1,0 +1,21 @@
+using UnityEngine;
+
+public class Player : MonoBehaviour {
+
+	public static AudioSource audioSource;
+	public float speed = 10f;
+	private float distance;
+
+	public void Initialize () {
+		audioSource = GetComponent<AudioSource> ();
+	}
+
+	// While the game runs the car drives forward; falling is the engine's physics, so y is left alone.
+	void Update () {
+		if (GameManager.instance.paused)
+			return;
+		transform.position += transform.forward * speed * Time.deltaTime;
+		distance += speed * Time.deltaTime;
+		GameManager.instance.UpdateScore (distance);
+	}
+}
