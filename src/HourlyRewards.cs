@@ -104,16 +104,14 @@ public class HourlyRewards : MonoBehaviour {
 
 	}
 	public void OnSelectLife(){
-		// OnSelectLife stores "coins" and OnSelectCoins stores "life"; the claim reads these
-		// strings exactly as they are set.
-		lifesandcoins = "coins";
+		lifesandcoins = "life";
 
 		life.GetComponent<RawImage> ().texture=SelectedImages[0];
 		coins.GetComponent<RawImage> ().texture=UnSelectedImages[1];
 	}
 
 	public void OnSelectCoins(){
-		lifesandcoins = "life";
+		lifesandcoins = "coins";
 
 		life.GetComponent<RawImage> ().texture=UnSelectedImages[0];
 		coins.GetComponent<RawImage> ().texture=SelectedImages[1];
