@@ -9,7 +9,7 @@ using Xunit;
 
 [assembly: CollectionBehavior (DisableTestParallelization = true)]
 
-// One test a job of ../shared/JOBS.md, each run as the engine runs the scripts.
+// One test a job of the game, each run as the engine runs the scripts.
 public class JobTests {
 
 	const string Store = "https://play.google.com/store/apps/details?id=com.example.racing.game";
