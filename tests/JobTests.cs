@@ -218,7 +218,8 @@ public class JobTests {
 		rewards.timetext = GameScene.Add<Text> ("RewardTime");
 		rewards.life = GameScene.Add<RawImage> ("Life").gameObject;
 		rewards.coins = GameScene.Add<RawImage> ("Coins").gameObject;
-		rewards.claimBtn = rewards.life.AddComponent<Button> ().gameObject;
+		rewards.claimBtn = GameScene.Add<Button> ("Claim").gameObject;
+		rewards.life.AddComponent<Button> ();
 		rewards.coins.AddComponent<Button> ();
 		rewards.chestButton = new GameObject ("Chest");
 		rewards.SelectedImages = rewards.UnSelectedImages = new Texture [2];
