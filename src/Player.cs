@@ -14,8 +14,9 @@ public class Player : MonoBehaviour {
 	void Update () {
 		if (GameManager.instance.paused)
 			return;
-		transform.position += transform.forward * speed * Time.deltaTime;
-		distance += speed * Time.deltaTime;
+		float step = speed * Time.deltaTime;
+		transform.position += transform.forward * step;
+		distance += step;
 		GameManager.instance.UpdateScore (distance);
 	}
 }
