@@ -26,7 +26,7 @@ public class ColliedDitector : MonoBehaviour {
 				AdmobAds.instance.interstitial.Show ();
 			}else if( Advertisement.IsReady() ){
 				ShowOptions options = new ShowOptions { resultCallback = unityads.instance.HandleShowResult  };
-				Advertisement.Show();
+				Advertisement.Show(options);
 			}else{
 				InterstitialAdScene.instance.ShowInterstitial ();
 			}
@@ -43,11 +43,11 @@ public class ColliedDitector : MonoBehaviour {
 		if(other.tag=="Coin"){
 			Destroy(other.transform.parent.gameObject);
 			coins++;
-			PlayerPrefs.Save ();
 			GameManager.instance.coin++;
 			// The saved total comes from GameManager.coin, which starts from the stored "coins"
 			// value, while the local coins field counts only this run's pickups.
 			PlayerPrefs.SetInt ("coins", GameManager.instance.coin);
+			PlayerPrefs.Save ();
 			GameObject coinParticle=Instantiate (particleEffect,transform.position,transform.rotation)as GameObject;
 			coin1text.text=coins.ToString ();
 			// The coin sound plays only when the stored "coinSound" flag is exactly 1; a missing

@@ -21,7 +21,7 @@ public class ColourManager : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		if(reatable){
-			roadMaterial.color=Color.Lerp(startColor,endColor[mColor],timee);
+			roadMaterial.color=Color.Lerp(startColor,endColor[mColor],(Time.time-startTime)/timee);
 
 		}
 	}

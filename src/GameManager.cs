@@ -123,7 +123,7 @@ public class GameManager : MonoBehaviour {
 						AdmobAds.instance.interstitial.Show ();
 					}else if( Advertisement.IsReady() ){
 						ShowOptions options = new ShowOptions { resultCallback = unityads.instance.HandleShowResult  };
-						Advertisement.Show();
+						Advertisement.Show(options);
 					}else{
 						InterstitialAdScene.instance.ShowInterstitial ();
 					}

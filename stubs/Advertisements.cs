@@ -1,5 +1,5 @@
 // Stand-in for the Unity Ads service, which is not rebuilt: there is no ad network here, so no ad
-// is ready unless a test sets it so; Show of a ready ad counts it.
+// is ready unless a test sets it so; Show of a ready ad counts it and reports it finished.
 namespace UnityEngine.Advertisements {
 
 	public enum ShowResult { Finished, Skipped, Failed }
@@ -17,9 +17,11 @@ namespace UnityEngine.Advertisements {
 			return ready;
 		}
 
-		public static void Show () {
-			if (ready)
+		public static void Show (ShowOptions options) {
+			if (ready) {
 				shown++;
+				options.resultCallback (ShowResult.Finished);
+			}
 		}
 	}
 }

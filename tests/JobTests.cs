@@ -235,9 +235,8 @@ public class JobTests {
 		Assert.Equal ("Claim Your Reward", rewards.timetext.text);
 		rewards.OnSelectLife ();
 		rewards.OnClickClaimBtn ();
-		rewards.OnSelectCoins ();
-		rewards.OnClickClaimBtn ();
-		Assert.Equal (new [] { 1, 5, 2 }, new [] { PlayerPrefs.GetInt ("Life"), PlayerPrefs.GetInt ("coins"), AdmobAds.instance.interstitial.shown });
+		Assert.Equal (new [] { 1, 0, 1 }, new [] { PlayerPrefs.GetInt ("Life"), PlayerPrefs.GetInt ("coins"), AdmobAds.instance.interstitial.shown });
+		Assert.False (rewards.claimBtn.GetComponent<Button> ().interactable);
 		Assert.True (rewards.chestButton.activeSelf);
 		rewards.chestClick ();
 		Engine.Frame (0);
@@ -249,7 +248,10 @@ public class JobTests {
 		rewards.mswait = 500000;
 		Engine.Frame (0);
 		Assert.Equal ("Claim Your Reward", rewards.timetext.text);
-		Assert.True (rewards.coins.GetComponent<Button> ().interactable);
+		Assert.True (rewards.claimBtn.GetComponent<Button> ().interactable);
+		rewards.OnSelectCoins ();
+		rewards.OnClickClaimBtn ();
+		Assert.Equal (new [] { 1, 5 }, new [] { PlayerPrefs.GetInt ("Life"), PlayerPrefs.GetInt ("coins") });
 	}
 
 	[Fact]
