@@ -249,6 +249,7 @@ public class JobTests {
 		Engine.Frame (0);
 		Assert.Equal ("Claim Your Reward", rewards.timetext.text);
 		Assert.True (rewards.claimBtn.GetComponent<Button> ().interactable);
+		Assert.True (rewards.coins.GetComponent<Button> ().interactable);
 		rewards.OnSelectCoins ();
 		rewards.OnClickClaimBtn ();
 		Assert.Equal (new [] { 1, 5 }, new [] { PlayerPrefs.GetInt ("Life"), PlayerPrefs.GetInt ("coins") });
