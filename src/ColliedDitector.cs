@@ -48,7 +48,7 @@ public class ColliedDitector : MonoBehaviour {
 			// value, while the local coins field counts only this run's pickups.
 			PlayerPrefs.SetInt ("coins", GameManager.instance.coin);
 			PlayerPrefs.Save ();
-			GameObject coinParticle=Instantiate (particleEffect,transform.position,transform.rotation)as GameObject;
+			Instantiate (particleEffect,transform.position,transform.rotation);
 			coin1text.text=coins.ToString ();
 			// The coin sound plays only when the stored "coinSound" flag is exactly 1; a missing
 			// key reads as 0 and stays silent.
