@@ -45,8 +45,8 @@ public class HourlyRewards : MonoBehaviour {
 			// Ticks are 100 ns units. With mswait = 3600000 and 600000 ms gone, 3000 s are left,
 			// shown as "0:50:00".
 			ulong diff = ((ulong)DateTime.Now.Ticks - lastopenchest);
-			ulong m = diff / System.TimeSpan.TicksPerMillisecond;
-			float msleft = (mswait - (float)m) / 1000;	
+			ulong mspassed = diff / TimeSpan.TicksPerMillisecond;
+			float msleft = (mswait - mspassed) / 1000;	
 
 			string tx = "";
 
@@ -54,7 +54,7 @@ public class HourlyRewards : MonoBehaviour {
 			msleft -= ((int)msleft / 3600) * 3600;
 	
 			tx += ((int)msleft / 60).ToString ("00") + ":";
-			tx += ((int)msleft % 60).ToString ("00") + "";
+			tx += ((int)msleft % 60).ToString ("00");
 
 			timetext.text = tx;
 			PlayerPrefs.SetInt ("HourlyRewards", 0);
@@ -87,8 +87,8 @@ public class HourlyRewards : MonoBehaviour {
 
 	bool isChestReady() {
 		ulong diff = ((ulong)DateTime.Now.Ticks - lastopenchest);
-		ulong m = diff / System.TimeSpan.TicksPerMillisecond;
-		float msleft = (mswait - (float)m) / 1000;	
+		ulong mspassed = diff / TimeSpan.TicksPerMillisecond;
+		float msleft = (mswait - mspassed) / 1000;	
 
 		// Once the wait has passed, the rewards are enabled unless the chest was already reset by
 		// a claim.
