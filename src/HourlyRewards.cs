@@ -4,7 +4,7 @@ using System;
 
 public class HourlyRewards : MonoBehaviour {
 
-	public static string lifesandcoins;
+	public static string selectedReward;
 	Button unlock;
 	ulong lastopenchest;
 	public float mswait;
@@ -70,11 +70,11 @@ public class HourlyRewards : MonoBehaviour {
 	public void OnClickClaimBtn(){
 		AdmobAds.instance.interstitial.Show ();
 		// This field is static, so the last choice carries over between instances.
-		if (lifesandcoins == "coins") {
+		if (selectedReward == "coins") {
 			PlayerPrefs.SetInt ("coins", PlayerPrefs.GetInt("coins")+5);
 			print ("setlifes");
 		} 
-		else if (lifesandcoins == "life") {
+		else if (selectedReward == "life") {
 			PlayerPrefs.SetInt ("Life", PlayerPrefs.GetInt("Life")+1);
 		}
 		timetext.text =   "Unlock Your Reward";
@@ -104,14 +104,14 @@ public class HourlyRewards : MonoBehaviour {
 
 	}
 	public void OnSelectLife(){
-		lifesandcoins = "life";
+		selectedReward = "life";
 
 		life.GetComponent<RawImage> ().texture=SelectedImages[0];
 		coins.GetComponent<RawImage> ().texture=UnSelectedImages[1];
 	}
 
 	public void OnSelectCoins(){
-		lifesandcoins = "coins";
+		selectedReward = "coins";
 
 		life.GetComponent<RawImage> ().texture=UnSelectedImages[0];
 		coins.GetComponent<RawImage> ().texture=SelectedImages[1];
